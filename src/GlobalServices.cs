@@ -90,6 +90,7 @@ public class GlobalServices : MonoBehaviour {
 			}
 
 		}
+		SaveLoad.SaveGame ();
 	}
 
 	public void onMarketPurchaseCancelled(PurchasableVirtualItem pvi)
