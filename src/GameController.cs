@@ -67,7 +67,8 @@ public class GameController : MonoBehaviour {
 
 		AudioManager.PlaySound (AudioManager.Instance ().drop);
 		for (int i = 0; i < block.Length; i += 2) {
-			board.filled [x + block [i] - block [0], y + block [i + 1] - block [1]] = true;
+			var (cellX, cellY) = CellAt (block, i, x, y);
+			board.filled [cellX, cellY] = true;
 		}
 		blocks [index] = null;
 		pointsScored += block.Length / 2;
@@ -84,9 +85,14 @@ public class GameController : MonoBehaviour {
 		CheckGameOVer ();
 	}
 
+	// the board cell of the block's offset i, with its first cell at x, y
+	(int x, int y) CellAt (int[] block, int i, int x, int y) {
+		return (x + block [i] - block [0], y + block [i + 1] - block [1]);
+	}
+
 	bool Fits (int[] block, int x, int y) {
 		for (int i = 0; i < block.Length; i += 2) {
-			int cellX = x + block [i] - block [0], cellY = y + block [i + 1] - block [1];
+			var (cellX, cellY) = CellAt (block, i, x, y);
 			if (!Exists (cellX, cellY) || board.filled [cellX, cellY]) {
 				return false;
 			}

@@ -77,7 +77,8 @@ public class GameTests {
 		Menu ();
 		Do ("CanvasMainMenu.ButtonPlayHex");
 		Assert.False (GameObject.Find ("buttonHard").activeSelf);
-		GameController game = NewGame (play: "ButtonPlayHex");
+		Do ("CanvasNewGame.ButtonClassic");
+		GameController game = sharedGameController;
 		Assert.IsType<GameControllerHex> (game);
 
 		game.blocks = new[] { Dot, Dot, Dot };
