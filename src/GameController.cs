@@ -147,8 +147,11 @@ public class GameController : MonoBehaviour {
 			return false;
 		}
 
+		if (++numPlacements % 5 != 0) {
+			return true;
+		}
 		List<(int x, int y)> empty = Cells ().Where (cell => !board.filled [cell.x, cell.y]).ToList ();
-		if (++numPlacements % 5 == 0 && empty.Count > 0) {
+		if (empty.Count > 0) {
 			var (x, y) = empty [Random.Range (0, empty.Count)];
 			board.filled [x, y] = true;
 			board.bombs [x, y] = 9;
