@@ -88,7 +88,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 			return;
 		}
 
-		if (interstitial.IsLoaded()) {
+		if (interstitial != null && interstitial.IsLoaded()) {
 			interstitial.Show();
 		} else {
 			print("Interstitial is not ready yet.");

@@ -262,6 +262,11 @@ public class GameTests {
 		Assert.False (SaveLoad.LoadGame ().isAdmobEnable);
 		Do ("CanvasMainMenu.ButtonNoAds");
 		Assert.NotNull (GameObject.Find ("CanvasDidRemoveAds"));
+		// at the next start the ads stay off
+		GoogleMobileAdsDemoScript adsOff = new GameObject ("AdmobOff").AddComponent<GoogleMobileAdsDemoScript> ();
+		Host.Frame ();
+		adsOff.ShowInterstitial ();
+		adsOff.ShowInterstitial ();
 
 		// the ads back, for the other tests
 		GameData.getSharedGamedata ().isAdmobEnable = true;
