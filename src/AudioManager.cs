@@ -90,18 +90,18 @@ public class AudioManager : MonoBehaviour {
 	public static void UpdateSound()
 	{
 		GameData gameData = GameData.getSharedGamedata ();
-		bool muted = !gameData.isSoundOff;
+		bool isSoundOn = !gameData.isSoundOff;
 
-		AudioSource ().enabled = muted;
-		AudioSource ().enabled = muted;
+		AudioSource ().enabled = isSoundOn;
+		AudioSource ().enabled = isSoundOn;
 	}
 
 	public static void UpdateMusic()
 	{
 		GameData gameData = GameData.getSharedGamedata ();
-		bool muted = !gameData.isMusicOff;
+		bool isMusicOn = !gameData.isMusicOff;
 		
-		AudioSourceBackground().enabled = muted;
+		AudioSourceBackground().enabled = isMusicOn;
 	}
 
 
