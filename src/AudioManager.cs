@@ -93,7 +93,6 @@ public class AudioManager : MonoBehaviour {
 		bool isSoundOn = !gameData.isSoundOff;
 
 		AudioSource ().enabled = isSoundOn;
-		AudioSource ().enabled = isSoundOn;
 	}
 
 	public static void UpdateMusic()
